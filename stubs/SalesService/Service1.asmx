@@ -1,0 +1,22 @@
+<%@ WebService Language="C#" Class="SalesService.Service1" %>
+// Stand-in for the sales web service that 006's Service1 client calls; Mono's .asmx handler does the SOAP.
+using System.Web.Services;
+
+namespace SalesService
+{
+    [WebService(Namespace = "http://tempuri.org/")]
+    public class Service1 : WebService
+    {
+        [WebMethod]
+        public string HelloWorld()
+        {
+            return "Hello World";
+        }
+
+        [WebMethod]
+        public string EchoInput(string input)
+        {
+            return input;
+        }
+    }
+}
