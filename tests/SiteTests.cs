@@ -87,5 +87,14 @@ namespace Tests
             Assert.Equal("kiwi", service.EchoInput("kiwi"));
             Assert.Equal("<kiwi & co>", echoed);
         }
+
+        [Fact]
+        public void NetworkButtonReadsTheEllipseData()
+        {
+            string[][] trees = PageTests.Run(Site.Address + "Network/Page.xaml", null, "up 2");
+
+            Assert.Contains("name \"button\"", trees[1][2]);
+            Assert.True(site.Served("\"GET /Network/ellipsedata.xml HTTP/1.1\" 200 "));
+        }
     }
 }

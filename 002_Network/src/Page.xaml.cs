@@ -30,7 +30,7 @@ namespace Network
             try
             {
                 // read ellipse data from XML file
-                string uri = "C:\\Beta\\SilverlightDemoKit\\SL\\Chart\\Network\\ellipsedata.xml";
+                string uri = new Uri(System.Windows.Browser.HtmlPage.DocumentUri, "ellipsedata.xml").AbsoluteUri;
                 Uri url = new Uri(uri, UriKind.Absolute);
                 BrowserHttpWebRequest webRequest = new BrowserHttpWebRequest(url);
                 // GetResponse blocks until the reply arrives, and the cast assumes the request
