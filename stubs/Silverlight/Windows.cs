@@ -45,8 +45,8 @@ namespace System.Windows
             Y = y;
         }
 
-        public double X { get; set; }
-        public double Y { get; set; }
+        public double X { get; }
+        public double Y { get; }
     }
 
     public class FrameworkElement : DependencyObject
