@@ -35,15 +35,21 @@ namespace Network
                 BrowserHttpWebRequest webRequest = new BrowserHttpWebRequest(url);
                 // GetResponse blocks until the reply arrives, and the cast assumes the request
                 // yields an HTTP response.
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-                StreamReader sReader = new StreamReader(webResponse.GetResponseStream());
-                String dataXml = sReader.ReadToEnd();
+                // Both are closed after reading, so the connection is free for the next click.
+                using (HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse())
+                using (StreamReader sReader = new StreamReader(webResponse.GetResponseStream()))
+                {
+                    String dataXml = sReader.ReadToEnd();
+                }
             }
             catch (Exception ex)
             {
-                // Any failure in building the address, requesting or reading ends here and nothing
-                // else happens.
+                // Any failure in building the address, requesting or reading ends here and its
+                // text is shown on the page.
                 string message = ex.ToString();
+                TextBlock error = new TextBlock();
+                error.Text = message;
+                Children.Add(error);
             }
         }
 
