@@ -85,8 +85,8 @@ namespace Chart
         private void CreateChartLayout()
         {
            
-            // Any failure while drawing is swallowed here, so a bad colour name or short point
-            // array leaves the chart partly drawn with no error shown.
+            // Any failure while drawing is caught here, so a bad colour name or short point
+            // array leaves the chart partly drawn with the error's text shown on the page.
             try
             {
              
@@ -171,6 +171,9 @@ namespace Chart
             catch (Exception ex)
             {
                 string strException = ex.ToString();
+                TextBlock error = new TextBlock();
+                error.Text = strException;
+                Children.Add(error);
             }
 
         }
