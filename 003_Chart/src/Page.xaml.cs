@@ -19,8 +19,8 @@ namespace Chart
         Canvas DataTip;
 
         const string COLOR_RED = "Red";
-        const double STROKE_THINKNESS = 3;
-        const double METRICSLINE_THINKNESS = 2;
+        const double STROKE_THICKNESS = 3;
+        const double METRICSLINE_THICKNESS = 2;
         const double NODE_SHAPE_WIDTH = 20;
         const double NODE_SHAPE_HEIGHT = 20;
 
@@ -92,9 +92,9 @@ namespace Chart
              
 
                 //Create Lines For Base Axis
-                Line YAxis = CreateLine(COLOR_RED, Y_AXIS_X1, Y_AXIS_Y1, Y_AXIS_X2, Y_AXIS_Y2, STROKE_THINKNESS);
+                Line YAxis = CreateLine(COLOR_RED, Y_AXIS_X1, Y_AXIS_Y1, Y_AXIS_X2, Y_AXIS_Y2, STROKE_THICKNESS);
                 main.Children.Add(YAxis);
-                Line XAxis = CreateLine(COLOR_RED, X_AXIS_X1, X_AXIS_Y1, X_AXIS_X2, X_AXIS_Y2, STROKE_THINKNESS);
+                Line XAxis = CreateLine(COLOR_RED, X_AXIS_X1, X_AXIS_Y1, X_AXIS_X2, X_AXIS_Y2, STROKE_THICKNESS);
                 main.Children.Add(XAxis);
 
                 //Series X1,Y1,X2,Y2
@@ -251,7 +251,7 @@ namespace Chart
 
             //SeriesLine1
             line = CreateLine(color, ps[0].X + onset, ps[0].Y + onset,
-                                      ps[1].X + onset, ps[1].Y + onset, METRICSLINE_THINKNESS);
+                                      ps[1].X + onset, ps[1].Y + onset, METRICSLINE_THICKNESS);
             // Each line is added after both of its end nodes, so it is drawn above them and the
             // lower node's edge sits under the line.
             main.Children.Add(line);
@@ -262,7 +262,7 @@ namespace Chart
 
             //SeriesLine2
             line = CreateLine(color, ps[1].X + onset, ps[1].Y + onset,
-                                      ps[2].X + onset, ps[2].Y + onset, METRICSLINE_THINKNESS);
+                                      ps[2].X + onset, ps[2].Y + onset, METRICSLINE_THICKNESS);
             main.Children.Add(line);
 
             //Node4
@@ -271,7 +271,7 @@ namespace Chart
 
             //SeriesLine3
             line = CreateLine(color, ps[2].X + onset, ps[2].Y + onset,
-                                      ps[3].X + onset, ps[3].Y + onset, METRICSLINE_THINKNESS);
+                                      ps[3].X + onset, ps[3].Y + onset, METRICSLINE_THICKNESS);
             main.Children.Add(line);
         }
 
@@ -334,7 +334,7 @@ namespace Chart
         /// <summary>
         /// Create Line Object With Custom Color
         /// </summary>
-        private Line CreateLine(string color, double X1, double Y1, double X2, double Y2, double thinkness)
+        private Line CreateLine(string color, double X1, double Y1, double X2, double Y2, double thickness)
         {
             Brush lineColor = new SolidColorBrush();
             // The colour is set from its name through the property, so a named colour such as
@@ -346,7 +346,7 @@ namespace Chart
             line.X2 = X2;
             line.Y2 = Y2;
             line.Stroke = lineColor;
-            line.StrokeThickness = thinkness;
+            line.StrokeThickness = thickness;
             return line;
         }
 

@@ -265,7 +265,7 @@ namespace LineChartControl
             return ellipse;
         }
 
-        private Line CreateLine(string color, double X1, double Y1, double X2, double Y2, double thinkness)
+        private Line CreateLine(string color, double X1, double Y1, double X2, double Y2, double thickness)
         {
             Brush br = new SolidColorBrush();
             // The colour is set from its name string, such as "Red" or "Blue", rather than from a
@@ -278,7 +278,7 @@ namespace LineChartControl
             line.X2 = X2;
             line.Y2 = Y2;
             line.Stroke = br;
-            line.StrokeThickness = thinkness;          
+            line.StrokeThickness = thickness;          
             return line;
         }        
     }
