@@ -238,7 +238,7 @@ namespace Chart
         {
             // Nodes are placed by their top-left corner, so adding half the 20-pixel width moves
             // each line end to the node centre; a node at (50,250) joins its lines at (60,260).
-            double onset = NODE_SHAPE_WIDTH / 2;
+            double centreOffset = NODE_SHAPE_WIDTH / 2;
             Ellipse node;
             Line line;
             //Node1
@@ -250,8 +250,8 @@ namespace Chart
             main.Children.Add(node);
 
             //SeriesLine1
-            line = CreateLine(color, ps[0].X + onset, ps[0].Y + onset,
-                                      ps[1].X + onset, ps[1].Y + onset, METRICSLINE_THICKNESS);
+            line = CreateLine(color, ps[0].X + centreOffset, ps[0].Y + centreOffset,
+                                      ps[1].X + centreOffset, ps[1].Y + centreOffset, METRICSLINE_THICKNESS);
             // Each line is added after both of its end nodes, so it is drawn above them and the
             // lower node's edge sits under the line.
             main.Children.Add(line);
@@ -261,8 +261,8 @@ namespace Chart
             main.Children.Add(node);
 
             //SeriesLine2
-            line = CreateLine(color, ps[1].X + onset, ps[1].Y + onset,
-                                      ps[2].X + onset, ps[2].Y + onset, METRICSLINE_THICKNESS);
+            line = CreateLine(color, ps[1].X + centreOffset, ps[1].Y + centreOffset,
+                                      ps[2].X + centreOffset, ps[2].Y + centreOffset, METRICSLINE_THICKNESS);
             main.Children.Add(line);
 
             //Node4
@@ -270,8 +270,8 @@ namespace Chart
             main.Children.Add(node);
 
             //SeriesLine3
-            line = CreateLine(color, ps[2].X + onset, ps[2].Y + onset,
-                                      ps[3].X + onset, ps[3].Y + onset, METRICSLINE_THICKNESS);
+            line = CreateLine(color, ps[2].X + centreOffset, ps[2].Y + centreOffset,
+                                      ps[3].X + centreOffset, ps[3].Y + centreOffset, METRICSLINE_THICKNESS);
             main.Children.Add(line);
         }
 

@@ -197,7 +197,7 @@ namespace LineChartControl
         /// </summary>
         private void CreateSeries(string name, string color, Color c1, Color c2, Point[] ps)
         {
-            double ShiftToLeft = 10;
+            double centreOffset = 10;
 
             // Each dot is 20 wide and high and is placed by its top-left corner, so adding 10 to
             // both coordinates moves the line ends to the dot centres; (50, 250) joins at (60,
@@ -208,18 +208,18 @@ namespace LineChartControl
             main.Children.Add(point2);
              // Each line is added after the dot that ends it, so it is drawn above that dot and
              // only beneath later dots.
-             Line l12 = CreateLine(color, ps[0].X + ShiftToLeft, ps[0].Y + ShiftToLeft, ps[1].X + ShiftToLeft, ps[1].Y + ShiftToLeft, 2);
+             Line l12 = CreateLine(color, ps[0].X + centreOffset, ps[0].Y + centreOffset, ps[1].X + centreOffset, ps[1].Y + centreOffset, 2);
             main.Children.Add(l12);
 
              Ellipse point3 = CreateEllipse(name, c1, c2, ps[2].X, ps[2].Y);
             main.Children.Add(point3);
-             Line l23 = CreateLine(color, ps[1].X + ShiftToLeft, ps[1].Y + ShiftToLeft, ps[2].X + ShiftToLeft, ps[2].Y + ShiftToLeft, 2);
+             Line l23 = CreateLine(color, ps[1].X + centreOffset, ps[1].Y + centreOffset, ps[2].X + centreOffset, ps[2].Y + centreOffset, 2);
             main.Children.Add(l23);
 
 
              Ellipse point4 = CreateEllipse(name, c1, c2, ps[3].X, ps[3].Y);
             main.Children.Add(point4);
-             Line l34 = CreateLine(color, ps[2].X + ShiftToLeft, ps[2].Y + ShiftToLeft, ps[3].X + ShiftToLeft, ps[3].Y + ShiftToLeft, 2);
+             Line l34 = CreateLine(color, ps[2].X + centreOffset, ps[2].Y + centreOffset, ps[3].X + centreOffset, ps[3].Y + centreOffset, 2);
             main.Children.Add(l34);
         }
 
