@@ -101,8 +101,8 @@ namespace Chart
                 const string REGION_NAME_1 = "North";
                 const string COLOR_1 = "Blue";
                 // The first colour fills the centre of each node and the second fills its rim.
-                Color C1_DARK_1 = Colors.Cyan;
-                Color C2_LIGHT_DARK_1 = Colors.Blue;
+                Color CENTRE_COLOR_1 = Colors.Cyan;
+                Color RIM_COLOR_1 = Colors.Blue;
 
 
                 // CreateSeries reads exactly four points, so every series array needs at least
@@ -114,14 +114,14 @@ namespace Chart
                                             new Point(250,325),
                                             new Point(350,265)
                                         };
-                CreateSeries(REGION_NAME_1, COLOR_1, C1_DARK_1, C2_LIGHT_DARK_1, ptsArr1);
+                CreateSeries(REGION_NAME_1, COLOR_1, CENTRE_COLOR_1, RIM_COLOR_1, ptsArr1);
 
 
                 //Series X3,Y3,X4,Y4
                 const string REGION_NAME_2 = "South";
                 const string COLOR_2 = "Green";
-                Color C1_DARK_2 = Colors.Yellow;
-                Color C2_LIGHT_DARK_2 = Colors.Green;
+                Color CENTRE_COLOR_2 = Colors.Yellow;
+                Color RIM_COLOR_2 = Colors.Green;
                 Point[] ptsArr2 = 
                                         { 
                                            new Point(50,180), 
@@ -130,15 +130,15 @@ namespace Chart
                                            new Point(350,195)
                                         };
 
-                CreateSeries(REGION_NAME_2, COLOR_2, C1_DARK_2, C2_LIGHT_DARK_2, ptsArr2);
+                CreateSeries(REGION_NAME_2, COLOR_2, CENTRE_COLOR_2, RIM_COLOR_2, ptsArr2);
 
 
                 //Series X5,Y5,X6,Y6 
 
                 const string REGION_NAME_3 = "East";
                 const string COLOR_3 = "Magenta";
-                Color C1_DARK_3 = Colors.Red;
-                Color C2_LIGHT_DARK_3 = Colors.Purple;
+                Color CENTRE_COLOR_3 = Colors.Red;
+                Color RIM_COLOR_3 = Colors.Purple;
                 Point[] ptsArr3 =  
                                      {
                                         new Point(50,275), 
@@ -147,15 +147,15 @@ namespace Chart
                                         new Point(350,240)
                                      };
 
-                CreateSeries(REGION_NAME_3, COLOR_3, C1_DARK_3, C2_LIGHT_DARK_3, ptsArr3);
+                CreateSeries(REGION_NAME_3, COLOR_3, CENTRE_COLOR_3, RIM_COLOR_3, ptsArr3);
 
 
 
                 //Series X7,Y7,X8,Y8
                 const string REGION_NAME_4 = "West";
                 const string COLOR_4 = "YelloW";
-                Color C1_DARK_4 = Colors.Orange;
-                Color C2_LIGHT_DARK_4 = Colors.Brown;
+                Color CENTRE_COLOR_4 = Colors.Orange;
+                Color RIM_COLOR_4 = Colors.Brown;
 
                 Point[] ptsArr4 = 
                                     { 
@@ -164,7 +164,7 @@ namespace Chart
                                        new Point(250,310),
                                        new Point(350,275)
                                     };
-                CreateSeries(REGION_NAME_4, COLOR_4, C1_DARK_4, C2_LIGHT_DARK_4, ptsArr4);
+                CreateSeries(REGION_NAME_4, COLOR_4, CENTRE_COLOR_4, RIM_COLOR_4, ptsArr4);
 
 
             }
