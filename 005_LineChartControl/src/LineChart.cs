@@ -165,7 +165,7 @@ namespace LineChartControl
             Ellipse ellipse = s as Ellipse;
             // The tag is the string set in CreateEllipse; this handler is only hooked to those
             // ellipses.
-            string tag = ellipse.Tag as string;
+            string tag = ellipse.Tag;
            
             DataTip.Background = brush;
 

@@ -5,22 +5,20 @@ namespace LineChartControl.SalesService {
             base.Url = "http://localhost:51174/Service1.asmx";
         }
         public string EchoInput(string input) {
-            string methodName = "EchoInput";
             object[] results;
             System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter[] parameters = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter[1];
-            parameters[0] = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter("input", (object)input);
+            parameters[0] = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter("input", input);
             // The name "EchoInput" must match the service operation, and the parameter name
             // "input" must match its argument; a mismatch fails the call.
-            results = base.Invoke(methodName, parameters, typeof(string));
+            results = base.Invoke("EchoInput", parameters, typeof(string));
             // The proxy treats only the first element of the result array as the return value.
             return (string)results[0];
         }
         public System.IAsyncResult BeginEchoInput(string input, System.AsyncCallback callback, object asyncState) {
-            string methodName = "EchoInput";
             System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter[] parameters = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter[1];
-            parameters[0] = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter("input", (object)input);
+            parameters[0] = new System.Windows.Browser.Net.SoapHttpClientProtocol.ServiceParameter("input", input);
             // The returned IAsyncResult must be passed to EndEchoInput to get the string result.
-            return base.BeginInvoke(methodName, parameters, typeof(string), callback, asyncState);
+            return base.BeginInvoke("EchoInput", parameters, typeof(string), callback, asyncState);
         }
         public string EndEchoInput(System.IAsyncResult asyncResult) {
             object[] results = base.EndInvoke(asyncResult);
