@@ -30,8 +30,7 @@ namespace Network
             try
             {
                 // read ellipse data from XML file
-                string uri = new Uri(System.Windows.Browser.HtmlPage.DocumentUri, "ellipsedata.xml").AbsoluteUri;
-                Uri url = new Uri(uri, UriKind.Absolute);
+                Uri url = new Uri(System.Windows.Browser.HtmlPage.DocumentUri, "ellipsedata.xml");
                 BrowserHttpWebRequest webRequest = new BrowserHttpWebRequest(url);
                 // GetResponse blocks until the reply arrives, and the cast assumes the request
                 // yields an HTTP response.
@@ -46,9 +45,8 @@ namespace Network
             {
                 // Any failure in building the address, requesting or reading ends here and its
                 // text is shown on the page.
-                string message = ex.ToString();
                 TextBlock error = new TextBlock();
-                error.Text = message;
+                error.Text = ex.ToString();
                 Children.Add(error);
             }
         }

@@ -170,9 +170,8 @@ namespace Chart
             }
             catch (Exception ex)
             {
-                string strException = ex.ToString();
                 TextBlock error = new TextBlock();
-                error.Text = strException;
+                error.Text = ex.ToString();
                 Children.Add(error);
             }
 
