@@ -39,19 +39,19 @@ namespace Tests
         [Fact]
         public void ChartPageDrawsFourSeriesAndShowsDataTips()
         {
-            AssertChartWithTips(Path.Combine(Root, "003_Chart/src/Page.xaml"));
+            AssertChartWithTips(Path.Combine(Root, "Chart/src/Page.xaml"));
         }
 
         [Fact]
         public void LineChartControlDrawsTheChartFromItsEmbeddedLayout()
         {
-            AssertChartWithTips(Path.Combine(Root, "005_LineChartControl/Example.xaml"));
+            AssertChartWithTips(Path.Combine(Root, "LineChartControl/Example.xaml"));
         }
 
         [Fact]
         public void Page2ButtonsWriteStatusAndResult()
         {
-            string[][] trees = Run(Path.Combine(Root, "001_LineChartControl/src/Page2.xaml"), Path.Combine(Root, "001_LineChartControl/src/TestPage.html"), "click asyncButton", "click syncButton");
+            string[][] trees = Run(Path.Combine(Root, "LineChartControl/src/Page2.xaml"), Path.Combine(Root, "LineChartControl/src/TestPage.html"), "click asyncButton", "click syncButton");
 
             Assert.Contains(trees[0], line => line.Contains("name \"Status\" size 0x0 text \"event added\""));
             Assert.Contains(trees[1], line => line.Contains("text \"Async Clicked\""));
@@ -66,7 +66,7 @@ namespace Tests
             string hostPage = Path.GetTempFileName();
             File.WriteAllText(hostPage, "<html><body><input id=\"asyncButton\" /></body></html>");
 
-            string status = Run(Path.Combine(Root, "001_LineChartControl/src/Page2.xaml"), hostPage)[0][1];
+            string status = Run(Path.Combine(Root, "LineChartControl/src/Page2.xaml"), hostPage)[0][1];
 
             Assert.Contains("text \"System.NullReferenceException", status);
             File.Delete(hostPage);

@@ -19,7 +19,7 @@ namespace Tests
 
         public Site()
         {
-            process = Process.Start(new ProcessStartInfo("bash", Path.Combine(PageTests.Root, "004_HostApp/start-site")) { UseShellExecute = false, RedirectStandardOutput = true });
+            process = Process.Start(new ProcessStartInfo("bash", Path.Combine(PageTests.Root, "HostApp/start-site")) { UseShellExecute = false, RedirectStandardOutput = true });
             process.OutputDataReceived += (sender, line) => { lock (log) log.AppendLine(line.Data); };
             process.BeginOutputReadLine();
             for (int tries = 0; ; tries++)

@@ -1,5 +1,5 @@
 <%@ WebService Language="C#" Class="SalesService.Service1" %>
-// Stand-in for the sales web service that 006's Service1 client calls; Mono's .asmx handler does the SOAP.
+// Stand-in for the sales web service that the Service1 client (LineChartControl.SalesService) calls; Mono's .asmx handler does the SOAP.
 using System.Web.Services;
 
 namespace SalesService
